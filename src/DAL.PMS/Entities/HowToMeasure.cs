@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace DAL.PMS.Entities
+{
+    public class HowToMeasure
+    {
+        public int HowToMeasureCode { get; set; }
+        public string? Name { get; set; }
+        public string? Arabic_Name { get; set; }
+
+        #region Relations
+        public virtual ICollection<MeasureType> MeasureTypes { get; set; }
+        #endregion
+    }
+}

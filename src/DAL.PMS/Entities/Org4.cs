@@ -1,0 +1,16 @@
+using System;
+
+namespace DAL.PMS.Entities
+{
+    public class Org4
+    {
+        public string Org4Code { get; set; }
+        public string? Name { get; set; }
+        public string? Arabic_Name { get; set; }
+        public string? FatherCode { get; set; }
+        public bool? Closed { get; set; }
+        public int? Org4GroupCode { get; set; }
+        public DateTime? MDT { get; set; }
+        public int? ManagerCode { get; set; }
+    }
+}

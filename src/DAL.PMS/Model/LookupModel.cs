@@ -1,0 +1,9 @@
+namespace DAL.PMS.Model
+{
+    public class LookupModel
+    {
+        public int? LookupCode { get; set; }
+        public string? LookupName { get; set; }
+        public string? LookupNameAr { get; set; }
+    }
+}

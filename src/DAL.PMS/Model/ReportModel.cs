@@ -1,0 +1,9 @@
+namespace DAL.PMS.Model
+{
+    public class ReportModel
+    {
+        public int? ReportCode { get; set; }
+        public string? Name { get; set; }
+        public string? Arabic_Name { get; set; }
+    }
+}
