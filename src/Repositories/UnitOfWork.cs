@@ -11,6 +11,7 @@ using DAL.PMS.Repositories.PerformanceSystem;
 using LoggingDB;
 using LoggingDB.Model;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
+using SharedKernel.Global;
 using SharedKernel.Global.Entities;
 using System;
 using System.Collections.Generic;

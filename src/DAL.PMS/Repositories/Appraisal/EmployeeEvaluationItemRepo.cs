@@ -1,7 +1,6 @@
 using DAL.PMS.ApplicationContext;
 using DAL.PMS.Entities.Appraisal;
 using DAL.PMS.IRepositories.Appraisal;
-using DALTATO.ArchitectureBase.IRepositories;
 using System.Collections.Generic;
 using System.Linq;
 

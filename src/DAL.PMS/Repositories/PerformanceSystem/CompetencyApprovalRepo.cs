@@ -2,7 +2,6 @@ using DAL.PMS.ApplicationContext;
 using DAL.PMS.Entities;
 using DAL.PMS.Entities.PerformanceSystem;
 using DAL.PMS.IRepositories.PerformanceSystem;
-using DAL.Shared.Repositories;
 using Microsoft.EntityFrameworkCore;
 using SharedKernel.Global.Entities;
 using SharedKernel.PMS;

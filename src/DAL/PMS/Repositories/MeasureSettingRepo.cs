@@ -5,7 +5,6 @@ using DAL.PMS.Model;
 using DALTATO.ExtensionMethods.Paging;
 using DALTATO.ExtensionMethods;
 using Microsoft.EntityFrameworkCore;
-using DALTATO.ArchitectureBase.IRepositories;
 using System.Collections.Generic;
 using System.Linq;
 using System;

@@ -4,7 +4,6 @@ using DAL.PMS.IRepositories.Appraisal;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using SST.ArchitectureBase.IRepositories;
 
 namespace DAL.PMS.Repositories.Appraisal
 {

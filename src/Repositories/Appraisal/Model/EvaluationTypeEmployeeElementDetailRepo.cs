@@ -6,7 +6,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using SST.ArchitectureBase.IRepositories;
 
 namespace DAL.PMS.Repositories.Appraisal
 {

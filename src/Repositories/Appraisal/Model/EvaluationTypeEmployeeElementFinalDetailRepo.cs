@@ -7,8 +7,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Microsoft.Data.SqlClient;
-using SST.ArchitectureBase.IRepositories;
-using SST.Dapper;
+using DALTATO.Dapper;
 
 namespace DAL.PMS.Repositories.Appraisal
 {

@@ -9,7 +9,7 @@ using DAL.PMS.Model;
 using Microsoft.EntityFrameworkCore;
 using SharedKernel.Global;
 using SharedKernel.Global.Entities;
-using SST.Dapper;
+using DALTATO.Dapper;
 
 namespace DAL.PMS.Repositories.PerformanceSystem
 {

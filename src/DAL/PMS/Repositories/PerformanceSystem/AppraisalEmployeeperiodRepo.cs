@@ -2,6 +2,7 @@ using DAL.PMS.ApplicationContext;
 using DAL.PMS.Entities.PerformanceSystem;
 using DAL.PMS.IRepositories.PerformanceSystem;
 using DALTATO.Dapper;
+using SharedKernel.Global;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using DAL.PMS.IRepositories.PerformanceSystem;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;
-using static DALTATO.ExtensionMethods.EnumExtensionMethods;
 
 namespace DAL.PMS.Repositories.PerformanceSystem
 {

@@ -3,9 +3,7 @@ using DAL.PMS.Model;
 using Dapper;
 using SharedKernel.Global;
 using SharedKernel.Global.Entities;
-using SharedKernel.Global.Global;
-using SST.ExtensionMethods;
-using SST.Dapper;
+using DALTATO.Dapper;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -110,6 +108,10 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                 SubordinateEmployees.AddRange(Subordinate);
             }
             return SubordinateEmployees;
+        }
+        private List<int> GetListEmployeeForUserType(List<int> subEmployees, int managerEmployeeCode, int userType)
+        {
+            return subEmployees.Where(p => GetEmployeeMangerCode(p, userType) == managerEmployeeCode).ToList();
         }
         public int? GetEmployeeMangerCode(int employeeId, int userType)
         {

@@ -1,0 +1,8 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class AttendancePointMissingFingerprint
+    {
+        public int AttendancePointMissingFingerprintCode { get; set; }
+        public int AttendancePointSetupCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class EvaluationPeriod
+    {
+        public int EvaluationPeriodCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class EvaluationPeriodMonth
+    {
+        public int EvaluationPeriodMonthCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class EvaluationRepeatDates
+    {
+        public int EvaluationRepeatDateCode { get; set; }
+    }
+}

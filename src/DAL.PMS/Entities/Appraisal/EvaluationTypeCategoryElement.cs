@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class EvaluationTypeCategoryElement
+    {
+        public int EvaluationTypeCategoryElementCode { get; set; }
+    }
+}

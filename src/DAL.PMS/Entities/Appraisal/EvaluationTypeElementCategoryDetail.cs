@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class EvaluationTypeElementCategoryDetail
+    {
+        public int EvaluationTypeElementCategoryDetailCode { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class EvaluationTypeEmployeeElement
+    {
+        public int EvaluationTypeEmployeeElementCode { get; set; }
+        public int CreatedBy { get; set; }
+        public DateTime CreationDate { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class SectionRelationship
+    {
+        public int SectionRelationshipCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class SupervisorPrivilegeEmployee
+    {
+        public int SupervisorPrivilegeEmployeeCode { get; set; }
+    }
+}

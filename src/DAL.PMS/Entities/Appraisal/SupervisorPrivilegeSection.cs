@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.Appraisal
+{
+    public class SupervisorPrivilegeSection
+    {
+        public int SupervisorPrivilegeSectionCode { get; set; }
+    }
+}

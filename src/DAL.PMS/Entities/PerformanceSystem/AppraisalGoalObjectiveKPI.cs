@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class AppraisalGoalObjectiveKPI
+    {
+        public int AppraisalGoalObjectiveKPICode { get; set; }
+    }
+}

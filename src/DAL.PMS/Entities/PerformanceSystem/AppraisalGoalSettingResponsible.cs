@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class AppraisalGoalSettingResponsible
+    {
+        public int AppraisalGoalSettingResponsibleCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class CalculationMethod
+    {
+        public int CalculationMethodCode { get; set; }
+    }
+}

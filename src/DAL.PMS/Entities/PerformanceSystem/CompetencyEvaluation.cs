@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class CompetencyEvaluation
+    {
+        public int CompetencyEvaluationCode { get; set; }
+    }
+}

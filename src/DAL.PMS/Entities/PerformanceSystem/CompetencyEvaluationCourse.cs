@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class CompetencyEvaluationCourse
+    {
+        public int CompetencyEvaluationCourseCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class CompetencyTypeEvaluation
+    {
+        public int CompetencyTypeEvaluationCode { get; set; }
+    }
+}

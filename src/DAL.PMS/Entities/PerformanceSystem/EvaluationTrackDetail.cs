@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class EvaluationTrackDetail
+    {
+        public int EvaluationTrackDetailCode { get; set; }
+    }
+}

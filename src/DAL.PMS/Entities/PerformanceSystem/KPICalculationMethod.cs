@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class KPICalculationMethod
+    {
+        public int KPICalculationMethodCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.PMS.Entities.PerformanceSystem
+{
+    public class MeasureToolType
+    {
+        public int MeasureToolTypeCode { get; set; }
+    }
+}

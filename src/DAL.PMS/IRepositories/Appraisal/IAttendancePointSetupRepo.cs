@@ -1,0 +1,14 @@
+using System;
+using System.Linq;
+
+namespace DAL.PMS.IRepositories.Appraisal
+{
+    public interface IAttendancePointSetupRepo<T> : IDisposable
+    {
+        void Add(T entity);
+        IQueryable<T> GetAll();
+        T GetById(int code);
+        void Edit(T entity);
+        void Remove(T entity);
+    }
+}

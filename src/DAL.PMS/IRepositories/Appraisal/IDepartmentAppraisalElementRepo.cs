@@ -1,0 +1,15 @@
+using System;
+using System.Linq;
+
+namespace DAL.PMS.IRepositories.Appraisal
+{
+    public interface IDepartmentAppraisalElementRepo<T> : IDisposable
+    {
+        void Add(T entity);
+        IQueryable<T> GetAll();
+        T GetById(int code);
+        void Edit(T entity);
+        void Remove(T entity);
+        void AssignAppraisalElementsToDepartment(T deptAppraisalElement);
+    }
+}

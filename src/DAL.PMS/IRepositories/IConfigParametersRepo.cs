@@ -1,0 +1,9 @@
+using System;
+
+namespace DAL.PMS.IRepositories
+{
+    public interface IConfigParametersRepo : IDisposable
+    {
+        string GetConfigParameterValueByKey(string key);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using SharedKernel.Global.Entities;
+
+namespace DAL.PMS.IRepositories
+{
+    public interface IDepartmentRepo : IGenericReadRepository<Department>, IDisposable
+    {
+    }
+}

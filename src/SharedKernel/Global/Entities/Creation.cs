@@ -1,0 +1,10 @@
+using System;
+
+namespace SharedKernel.Global.Entities
+{
+    public class Creation
+    {
+        public int CreatedBy { get; set; }
+        public DateTime CreationDate { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SharedKernel.Global.Entities
+{
+    public interface IAudit
+    {
+        CreateModify Audit { get; set; }
+    }
+}
