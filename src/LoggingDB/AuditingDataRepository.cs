@@ -25,7 +25,7 @@ namespace LoggingDB
         {
             foreach (MemberInfo member in typeof(TTarget).GetMembers(BindingFlags.Public | BindingFlags.Instance))
             {
-                MemberInfo from = typeof(TSource).GetMember(member.Name, BindingFlags.Public | BindingFlags.Instance).FirstOrDefault();
+                MemberInfo from = typeof(TSource).GetMember(member.Name, MemberTypes.Field | MemberTypes.Property, BindingFlags.Public | BindingFlags.Instance).FirstOrDefault();
                 if (from == null)
                     continue;
                 object value = from is FieldInfo field ? field.GetValue(source) : ((PropertyInfo)from).GetValue(source);
