@@ -49,7 +49,7 @@ namespace DAL.PMS.Tests
         {
             using (var unitOfWork = db.NewUnitOfWork())
             {
-                unitOfWork.LogData = LogData.CreateLogData("10.0.0.1", 5, 9, "sara", true);
+                unitOfWork.LogData = LogData.CreateLogData("127.0.0.1", 5, 9, "sara", true);
                 var repository = unitOfWork.HowToMeasureRepository;
                 repository.Add(new HowToMeasure { Name = "New" });
                 repository.Edit(new HowToMeasure { HowToMeasureCode = 1, Name = "Edited" });
@@ -71,7 +71,7 @@ namespace DAL.PMS.Tests
         {
             using (var unitOfWork = db.NewUnitOfWork())
             {
-                unitOfWork.LogData = LogData.CreateLogData("10.0.0.1", 5, 9, "sara", false);
+                unitOfWork.LogData = LogData.CreateLogData("127.0.0.1", 5, 9, "sara", false);
                 unitOfWork.HowToMeasureRepository.Add(new HowToMeasure { Name = "New" });
                 Assert.Equal(1, unitOfWork.Commit());
             }
