@@ -91,6 +91,7 @@ namespace DAL.PMS.Repositories.Appraisal
                 deptAppraisalElement.CreationDateHijri = zk.CreationDateHijri;
 
                 _context.DepartmentAppraisalElementDetails.RemoveRange(zk.DepartmentAppraisalElementDetails);
+                deptAppraisalElement.DepartmentAppraisalElementDetails.ToList().ForEach(p => p.DepartmentAppraisalElementCode = zk.DepartmentAppraisalElementCode);
                 _context.DepartmentAppraisalElementDetails.AddRange(deptAppraisalElement.DepartmentAppraisalElementDetails);
 
                 _context.Entry(zk).CurrentValues.SetValues(deptAppraisalElement);

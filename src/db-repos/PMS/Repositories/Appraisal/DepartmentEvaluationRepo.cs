@@ -61,7 +61,7 @@ namespace DAL.PMS.Repositories.Appraisal
 
             p.ModifiedBy = entity.ModifiedBy;
             p.ModificationDate = entity.ModificationDate;
-            p.ModificationDate = entity.ModificationDate;
+            p.ModificationDateHijri = entity.ModificationDateHijri;
 
 
             _context.DepartmentEvaluations.Attach(p);
