@@ -67,6 +67,21 @@ namespace DAL.PMS.Tests
         }
 
         [Fact]
+        public void FailingAuditLogDoesNotFailTheCommit()
+        {
+            ConnectionManager.BranchLogConnectionString = $"Data Source={Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db")}";
+            using (var unitOfWork = db.NewUnitOfWork())
+            {
+                unitOfWork.LogData = LogData.CreateLogData("127.0.0.1", 5, 9, "sara", true);
+                unitOfWork.HowToMeasureRepository.Add(new HowToMeasure { Name = "New" });
+                Assert.Equal(1, unitOfWork.Commit());
+            }
+
+            using (var context = db.NewContext())
+                Assert.Contains(context.Set<HowToMeasure>(), p => p.Name == "New");
+        }
+
+        [Fact]
         public void UnauditedCommitLogsNothing()
         {
             using (var unitOfWork = db.NewUnitOfWork())
