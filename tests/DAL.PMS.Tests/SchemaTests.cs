@@ -1,4 +1,6 @@
 using DAL.PMS.Entities;
+using DAL.PMS.Entities.PerformanceSystem;
+using Microsoft.EntityFrameworkCore;
 using SharedKernel.Global.Entities;
 using Xunit;
 
@@ -27,6 +29,10 @@ namespace DAL.PMS.Tests
                 Assert.Equal(7, measureType.Audit.CreatedBy);
                 Assert.Equal(new DateTime(2026, 1, 2), measureType.Audit.CreationDate);
             }
+
+            using (var context = db.NewContext())
+                Assert.Equal(new[] { "PMS.SubEvaluations", "dbo.Departments", "dbo.Positions" }, new[] { typeof(SubEvaluation), typeof(Department), typeof(Position) }
+                    .Select(t => context.Model.FindEntityType(t)).Select(t => t.GetSchema() + "." + t.GetTableName()));
         }
     }
 }

@@ -131,6 +131,9 @@ namespace DAL.PMS.ApplicationContext
             foreach (var type in GetType().Assembly.GetTypes().Where(t => t.IsClass && t.IsPublic && !modelBuilder.Model.IsOwned(t)
                 && (t.Namespace.StartsWith(typeof(MeasureSetting).Namespace) || t.Namespace == typeof(Employee).Namespace)))
                 modelBuilder.Entity(type);
+            modelBuilder.Entity<Position>().ToTable("Positions");
+            modelBuilder.Entity<Department>().ToTable("Departments");
+            modelBuilder.Entity<SubEvaluation>().ToTable("SubEvaluations");
 
             var keys = new Dictionary<Type, string>
             {
@@ -160,9 +163,6 @@ namespace DAL.PMS.ApplicationContext
             }
 
             modelBuilder.Entity<Employee>().HasOne(p => p.EmployeesExtend).WithOne().HasForeignKey<EmployeesExtend>(p => p.EmployeeExtendCode);
-            modelBuilder.Entity<Position>().ToTable("Positions");
-            modelBuilder.Entity<Department>().ToTable("Departments");
-            modelBuilder.Entity<SubEvaluation>().ToTable("SubEvaluations");
         }
     }
 }
