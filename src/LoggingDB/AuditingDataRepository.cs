@@ -60,7 +60,11 @@ namespace LoggingDB
         public void Log(List<AuditDataModel> entries)
         {
             foreach (AuditDataModel entry in entries)
+            {
                 entry.KeyValues = string.Join(",", entry.Entry.Properties.Where(p => p.Metadata.IsPrimaryKey()).Select(p => p.CurrentValue));
+                if (entry.Action == EntityState.Added.ToString())
+                    entry.NewValues = Values(entry.Entry, p => p.CurrentValue);
+            }
 
             using (IDbConnection connection = DapperDataLayer.ConnectionFactory(_connectionString))
             {

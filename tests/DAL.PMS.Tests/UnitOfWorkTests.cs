@@ -24,7 +24,7 @@ namespace DAL.PMS.Tests
         private static List<dynamic> AuditRows()
         {
             return DapperDataLayer.Query<dynamic>(ConnectionManager.BranchLogConnectionString,
-                "SELECT TableName, Action, KeyValues, UserCode, UserDescription, UserDescriptionAr, MenuDescription, MenuDescriptionAr FROM AuditData ORDER BY Action").ToList();
+                "SELECT TableName, Action, KeyValues, NewValues, UserCode, UserDescription, UserDescriptionAr, MenuDescription, MenuDescriptionAr FROM AuditData ORDER BY Action").ToList();
         }
 
         [Fact]
@@ -61,6 +61,7 @@ namespace DAL.PMS.Tests
             var rows = AuditRows();
             Assert.Equal(new[] { "Added", "Deleted", "Modified" }, rows.Select(p => (string)p.Action));
             Assert.Equal(new[] { "3", "2", "1" }, rows.Select(p => (string)p.KeyValues));
+            Assert.Contains("\"HowToMeasureCode\":3,", (string)rows[0].NewValues);
             Assert.All(rows, p => Assert.Equal("HowToMeasure", (string)p.TableName));
             Assert.All(rows, p => Assert.Equal(5L, (long)p.UserCode));
             Assert.All(rows, p => Assert.Equal("Sara|سارة|Measures|المقاييس", $"{p.UserDescription}|{p.UserDescriptionAr}|{p.MenuDescription}|{p.MenuDescriptionAr}"));
