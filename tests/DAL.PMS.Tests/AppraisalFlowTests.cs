@@ -1,5 +1,8 @@
+using DAL.PMS.ApplicationContext;
 using DAL.PMS.Entities;
 using DAL.PMS.Entities.PerformanceSystem;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
 using SharedKernel.Global;
 using SharedKernel.Global.Entities;
 using Xunit;
@@ -303,6 +306,15 @@ namespace DAL.PMS.Tests
                 var kpis = context.AppraisalEmployeeKPIs.OrderBy(k => k.AppraisalEmployeeKPICode).ToList();
                 Assert.Equal(new float?[] { 0.5f, 0.25f, 0.5f, 0.5f, 0.5f }, kpis.Select(k => k.Weight));
                 Assert.Equal(new float?[] { 4, null, null, null, null }, kpis.Select(k => k.Result));
+            }
+
+            // A database that cannot be opened: the queries and updates fail to their caller.
+            ConnectionManager.BranchConnectionString = $"Data Source={Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "missing.db")}";
+            using (var uow = new UnitOfWork(new PMSContext(new DbContextOptionsBuilder<PMSContext>().UseSqlite(ConnectionManager.BranchConnectionString).Options)))
+            {
+                Assert.Throws<SqliteException>(() => uow.AppraisalEmployeeKPIRepo.GetSavedAppraisalEmployeeKPIs(1, 5, 7, 8));
+                Assert.Throws<SqliteException>(() => uow.AppraisalEmployeeperiodRepo.UpdateSentToEmployees(1, 42));
+                Assert.Throws<SqliteException>(() => uow.AppraisalEmployeeSubEvaluationRepo.UpdateStatus(L(1, 2), 3));
             }
         }
 

@@ -70,7 +70,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             }
             catch (Exception ex1)
             {
-
+                throw;
             }
             return result;
         }

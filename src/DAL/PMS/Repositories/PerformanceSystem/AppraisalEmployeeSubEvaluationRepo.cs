@@ -58,6 +58,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
         public void UpdateStatus(List<int> appEmpSubEvaluationCodeList, byte status)
         {
+            if (appEmpSubEvaluationCodeList.Count == 0) return;
             try
             {
                 var strIds = string.Join(",", appEmpSubEvaluationCodeList);
@@ -71,7 +72,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }

@@ -69,7 +69,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }
