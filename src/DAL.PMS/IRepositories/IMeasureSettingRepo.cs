@@ -15,7 +15,7 @@ namespace DAL.PMS.IRepositories
         IEnumerable<T> GetAll();
         IEnumerable<T> GetAll(int? measureTypeCode, int? measureCategoryCode);
         PagingResult<T> GetAllSearch(SearchMeasureSettingDto search);
-        T GetById(int safeCode);
+        T GetById(int code);
         IEnumerable<MeasureSettingEmployee> GetMeasureSettingEmployees(int id);
         void Remove(T entity);
         IEnumerable<MeasureSettingAssignation> GetMeasureSettingAssignation(int measureSettingCode);

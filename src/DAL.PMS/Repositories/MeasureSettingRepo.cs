@@ -182,10 +182,10 @@ namespace DAL.PMS.Repositories
             return iq.ToPagingResult(search.PagingRequest);
         }
 
-        public MeasureSetting GetById(int safeCode)
+        public MeasureSetting GetById(int code)
         {
             return _context.MeasureSettings
-                 .FirstOrDefault(x => x.MeasureSettingCode == safeCode);
+                 .FirstOrDefault(x => x.MeasureSettingCode == code);
         }
 
         public IEnumerable<MeasureSettingEmployee> GetMeasureSettingEmployees(int id)

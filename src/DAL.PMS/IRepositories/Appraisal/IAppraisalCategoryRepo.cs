@@ -10,7 +10,7 @@ namespace DAL.PMS.IRepositories.Appraisal
         void Add(T entity);
         void Edit(T entity);
         IQueryable<T> GetAll();
-        T GetById(int safeCode);
+        T GetById(int code);
         void Remove(T entity);
         void SaveRange(List<AppraisalCategoryDepartment> lstAppraisalCategoryDepartment);
     }

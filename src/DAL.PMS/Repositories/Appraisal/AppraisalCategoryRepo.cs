@@ -52,9 +52,9 @@ namespace DAL.PMS.Repositories.Appraisal
         {
             return _context.AppraisalCategories.AsQueryable();
         }
-        public AppraisalCategory GetById(int safeCode)
+        public AppraisalCategory GetById(int code)
         {
-            return _context.AppraisalCategories.FirstOrDefault(x => x.AppraisalCategoryCode == safeCode);
+            return _context.AppraisalCategories.FirstOrDefault(x => x.AppraisalCategoryCode == code);
         }
         public void Remove(AppraisalCategory entity)
         {
