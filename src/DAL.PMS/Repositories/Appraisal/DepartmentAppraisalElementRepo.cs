@@ -68,13 +68,13 @@ namespace DAL.PMS.Repositories.Appraisal
 
         public void AssignAppraisalElementsToDepartment(DepartmentAppraisalElement deptAppraisalElement)
         {
-            DepartmentAppraisalElement zk = _context.DepartmentAppraisalElements
+            DepartmentAppraisalElement existingElement = _context.DepartmentAppraisalElements
                                             .Where(p => p.DepartmentCode == deptAppraisalElement.DepartmentCode).Where(p => p.SectionCode == deptAppraisalElement.SectionCode)
                                             .Where(p => p.PositionCode == deptAppraisalElement.PositionCode).Where(p => p.EvaluationTypeCode == deptAppraisalElement.EvaluationTypeCode)
                                             .Where(p => p.EvaluationPeriodCode == deptAppraisalElement.EvaluationPeriodCode).Where(p => p.AppraisalCategoryCode == deptAppraisalElement.AppraisalCategoryCode)
                                             .FirstOrDefault();
 
-            if (zk == null)
+            if (existingElement == null)
             {
 
                 deptAppraisalElement.ModifiedBy = null;
@@ -85,16 +85,16 @@ namespace DAL.PMS.Repositories.Appraisal
             }
             else
             {
-                deptAppraisalElement.DepartmentAppraisalElementCode = zk.DepartmentAppraisalElementCode;
-                deptAppraisalElement.CreatedBy = zk.CreatedBy;
-                deptAppraisalElement.CreationDate = zk.CreationDate;
-                deptAppraisalElement.CreationDateHijri = zk.CreationDateHijri;
+                deptAppraisalElement.DepartmentAppraisalElementCode = existingElement.DepartmentAppraisalElementCode;
+                deptAppraisalElement.CreatedBy = existingElement.CreatedBy;
+                deptAppraisalElement.CreationDate = existingElement.CreationDate;
+                deptAppraisalElement.CreationDateHijri = existingElement.CreationDateHijri;
 
-                _context.DepartmentAppraisalElementDetails.RemoveRange(zk.DepartmentAppraisalElementDetails);
-                deptAppraisalElement.DepartmentAppraisalElementDetails.ToList().ForEach(p => p.DepartmentAppraisalElementCode = zk.DepartmentAppraisalElementCode);
+                _context.DepartmentAppraisalElementDetails.RemoveRange(existingElement.DepartmentAppraisalElementDetails);
+                deptAppraisalElement.DepartmentAppraisalElementDetails.ToList().ForEach(p => p.DepartmentAppraisalElementCode = existingElement.DepartmentAppraisalElementCode);
                 _context.DepartmentAppraisalElementDetails.AddRange(deptAppraisalElement.DepartmentAppraisalElementDetails);
 
-                _context.Entry(zk).CurrentValues.SetValues(deptAppraisalElement);
+                _context.Entry(existingElement).CurrentValues.SetValues(deptAppraisalElement);
             }
         }
     }
