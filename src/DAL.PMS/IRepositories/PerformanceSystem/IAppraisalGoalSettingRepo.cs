@@ -7,7 +7,7 @@ namespace DAL.PMS.IRepositories.PerformanceSystem
     {
         void Add(T entity);
         void UpdateAppraisalGoalSettingAudit(int appraisalGoalSettingCode, int modifiedBy, DateTime modificationDate);
-        void UpdateAppraisalGoalSettingIsSent(int appraisalSettingCode);
+        void UpdateAppraisalGoalSettingIsSent(int appraisalGoalSettingCode);
         IQueryable<T> GetAllQueryable();
         IQueryable<T> GetAllSearch();
         T GetById(int appraisalGoalSettingCode);

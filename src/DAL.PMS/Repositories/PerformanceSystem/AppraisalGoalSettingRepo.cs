@@ -65,9 +65,9 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             _context.Entry(entity.Audit).CurrentValues.SetValues(entity.Audit);
         }
         
-        public void UpdateAppraisalGoalSettingIsSent(int appraisalSettingCode)
+        public void UpdateAppraisalGoalSettingIsSent(int appraisalGoalSettingCode)
         {
-            var entity = _context.AppraisalGoalSettings.SingleOrDefault(c => c.AppraisalGoalSettingCode == appraisalSettingCode);
+            var entity = _context.AppraisalGoalSettings.SingleOrDefault(c => c.AppraisalGoalSettingCode == appraisalGoalSettingCode);
 
             entity.IsSent = true;
             _context.Entry(entity).State = EntityState.Modified;
