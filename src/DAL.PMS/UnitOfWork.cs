@@ -75,11 +75,11 @@ namespace DAL.PMS
         {
             try
             {
-                List<EntityEntry> objEntity = _context.ChangeTracker.Entries()
+                List<EntityEntry> changedEntries = _context.ChangeTracker.Entries()
                 .Where(p => p.State == Microsoft.EntityFrameworkCore.EntityState.Added || p.State == Microsoft.EntityFrameworkCore.EntityState.Modified || p.State == Microsoft.EntityFrameworkCore.EntityState.Deleted)
                 .ToList();
 
-                if (objEntity.Count == 0)
+                if (changedEntries.Count == 0)
                     return new List<AuditDataModel>();
 
                 var user = _context.SecurityUser.SingleOrDefault(p => p.SecurityUserCode == this.LogData.UserCode);
@@ -92,7 +92,7 @@ namespace DAL.PMS
                 LogDataModel logData = new LogDataModel();
                 AuditingDataRepository auditingDataRepository = new AuditingDataRepository(LoggingConnectionString);
                 auditingDataRepository.CopyObject(this.LogData, ref logData);
-                return auditingDataRepository.GetLogEntries(objEntity, logData);
+                return auditingDataRepository.GetLogEntries(changedEntries, logData);
             }
             catch (Exception) { return new List<AuditDataModel>(); }
 
