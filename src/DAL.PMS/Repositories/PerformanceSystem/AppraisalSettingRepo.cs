@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Expressions;
+using System.Text;
 using DAL.PMS.ApplicationContext;
 using DAL.PMS.Entities.PerformanceSystem;
 using DAL.PMS.IRepositories.PerformanceSystem;
@@ -13,7 +13,7 @@ using DALTATO.Dapper;
 
 namespace DAL.PMS.Repositories.PerformanceSystem
 {
-    public class AppraisalSettingRepo : IAppraisalSettingRepo<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>, IDisposable
+    public class AppraisalSettingRepo : IAppraisalSettingRepo<AppraisalSetting>, IDisposable
     {
         private PMSContext _context;
 
@@ -25,7 +25,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool disposing)
@@ -33,63 +33,63 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             if (!disposing || this._context == null)
                 return;
             this._context.Dispose();
-            this._context = (PMSContext)null;
+            this._context = null;
         }
 
-        public void Add(DAL.PMS.Entities.PerformanceSystem.AppraisalSetting entity) => this._context.AppraisalSettings.Add(entity);
+        public void Add(AppraisalSetting entity) => this._context.AppraisalSettings.Add(entity);
 
-        public void Edit(DAL.PMS.Entities.PerformanceSystem.AppraisalSetting entity)
+        public void Edit(AppraisalSetting entity)
         {
-            DAL.PMS.Entities.PerformanceSystem.AppraisalSetting appraisalSetting = this._context.AppraisalSettings.Include<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>>)(p => p.AppraisalSettingDetails)).SingleOrDefault<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, bool>>)(c => c.AppraisalSettingCode == entity.AppraisalSettingCode));
-            this._context.Entry<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>(appraisalSetting).Reference<CreateModify>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, CreateModify>>)(p => p.Audit)).Load();
+            AppraisalSetting appraisalSetting = this._context.AppraisalSettings.Include(p => p.AppraisalSettingDetails).SingleOrDefault(c => c.AppraisalSettingCode == entity.AppraisalSettingCode);
+            this._context.Entry(appraisalSetting).Reference(p => p.Audit).Load();
             entity.Audit.CreationDate = appraisalSetting.Audit.CreationDate;
             entity.Audit.CreatedBy = appraisalSetting.Audit.CreatedBy;
             entity.ResponsibleKPIUserId = appraisalSetting.ResponsibleKPIUserId;
             entity.ResponsibleCompetencyUserId = appraisalSetting.ResponsibleCompetencyUserId;
             entity.ApproveEmployeesKPI = appraisalSetting.ApproveEmployeesKPI;
-            this._context.Entry<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>(appraisalSetting).CurrentValues.SetValues((object)entity);
-            this._context.Entry<CreateModify>(appraisalSetting.Audit).CurrentValues.SetValues((object)entity.Audit);
-            List<int> entityDetailsIdList = ((IEnumerable<AppraisalSettingDetail>)entity.AppraisalSettingDetails).Where<AppraisalSettingDetail>((Func<AppraisalSettingDetail, bool>)(p => p.AppraisalSettingDetailCode > 0)).Select<AppraisalSettingDetail, int>((Func<AppraisalSettingDetail, int>)(p => p.AppraisalSettingDetailCode)).ToList<int>();
-            List<AppraisalSettingDetail> list = appraisalSetting.AppraisalSettingDetails.Where<AppraisalSettingDetail>((Func<AppraisalSettingDetail, bool>)(p => !entityDetailsIdList.Contains<int>(p.AppraisalSettingDetailCode))).ToList<AppraisalSettingDetail>();
-            if (appraisalSetting.AppraisalSettingDetails.Any<AppraisalSettingDetail>() && list != null && list.Count > 0)
-                this._context.AppraisalSettingDetails.RemoveRange((IEnumerable<AppraisalSettingDetail>)list);
-            foreach (AppraisalSettingDetail appraisalSettingDetail in ((IEnumerable<AppraisalSettingDetail>)entity.AppraisalSettingDetails).Where<AppraisalSettingDetail>((Func<AppraisalSettingDetail, bool>)(p => p.AppraisalSettingDetailCode > 0)).ToList<AppraisalSettingDetail>())
+            this._context.Entry(appraisalSetting).CurrentValues.SetValues(entity);
+            this._context.Entry(appraisalSetting.Audit).CurrentValues.SetValues(entity.Audit);
+            List<int> entityDetailsIdList = entity.AppraisalSettingDetails.Where(p => p.AppraisalSettingDetailCode > 0).Select(p => p.AppraisalSettingDetailCode).ToList();
+            List<AppraisalSettingDetail> removedDetails = appraisalSetting.AppraisalSettingDetails.Where(p => !entityDetailsIdList.Contains(p.AppraisalSettingDetailCode)).ToList();
+            if (appraisalSetting.AppraisalSettingDetails.Any() && removedDetails != null && removedDetails.Count > 0)
+                this._context.AppraisalSettingDetails.RemoveRange(removedDetails);
+            foreach (AppraisalSettingDetail appraisalSettingDetail in entity.AppraisalSettingDetails.Where(p => p.AppraisalSettingDetailCode > 0).ToList())
             {
-                AppraisalSettingDetail existSetting = ((IEnumerable<AppraisalSettingDetail>)appraisalSetting.AppraisalSettingDetails).FirstOrDefault<AppraisalSettingDetail>((Func<AppraisalSettingDetail, bool>)(p => p.AppraisalSettingDetailCode == appraisalSettingDetail.AppraisalSettingDetailCode));
+                AppraisalSettingDetail existSetting = appraisalSetting.AppraisalSettingDetails.FirstOrDefault(p => p.AppraisalSettingDetailCode == appraisalSettingDetail.AppraisalSettingDetailCode);
                 appraisalSettingDetail.EmployeeFilter = existSetting.EmployeeFilter;
-                this._context.Entry<AppraisalSettingDetail>(existSetting).CurrentValues.SetValues((object)appraisalSettingDetail);
+                this._context.Entry(existSetting).CurrentValues.SetValues(appraisalSettingDetail);
             }
-            if (((IEnumerable<AppraisalSettingDetail>)entity.AppraisalSettingDetails).Where<AppraisalSettingDetail>((Func<AppraisalSettingDetail, bool>)(p => p.AppraisalSettingDetailCode == 0)).Any<AppraisalSettingDetail>())
-                this._context.AppraisalSettingDetails.AddRange((IEnumerable<AppraisalSettingDetail>)((IEnumerable<AppraisalSettingDetail>)entity.AppraisalSettingDetails).Where<AppraisalSettingDetail>((Func<AppraisalSettingDetail, bool>)(p => p.AppraisalSettingDetailCode == 0)).ToList<AppraisalSettingDetail>());
+            if (entity.AppraisalSettingDetails.Where(p => p.AppraisalSettingDetailCode == 0).Any())
+                this._context.AppraisalSettingDetails.AddRange(entity.AppraisalSettingDetails.Where(p => p.AppraisalSettingDetailCode == 0).ToList());
         }
 
         public void UpdateAppraisalSettingAudit(int appraisalSettingCode, int modifiedBy, DateTime modificationDate)
         {
-            DAL.PMS.Entities.PerformanceSystem.AppraisalSetting appraisalSetting = this._context.AppraisalSettings.SingleOrDefault<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, bool>>)(c => c.AppraisalSettingCode == appraisalSettingCode));
-            this._context.Entry<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>(appraisalSetting).Reference<CreateModify>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, CreateModify>>)(p => p.Audit)).Load();
-            appraisalSetting.Audit.ModifiedBy = new int?(modifiedBy);
-            appraisalSetting.Audit.ModificationDate = new DateTime?(modificationDate);
-            this._context.Entry<CreateModify>(appraisalSetting.Audit).CurrentValues.SetValues((object)appraisalSetting.Audit);
+            AppraisalSetting appraisalSetting = this._context.AppraisalSettings.SingleOrDefault(c => c.AppraisalSettingCode == appraisalSettingCode);
+            this._context.Entry(appraisalSetting).Reference(p => p.Audit).Load();
+            appraisalSetting.Audit.ModifiedBy = modifiedBy;
+            appraisalSetting.Audit.ModificationDate = modificationDate;
+            this._context.Entry(appraisalSetting.Audit).CurrentValues.SetValues(appraisalSetting.Audit);
         }
 
-        public IQueryable<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting> GetAllQueryable() => (IQueryable<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>)this._context.AppraisalSettings.AsQueryable<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>();
+        public IQueryable<AppraisalSetting> GetAllQueryable() => this._context.AppraisalSettings.AsQueryable();
 
-        public IQueryable<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting> GetAllSearch() => (IQueryable<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>)this._context.AppraisalSettings.AsQueryable<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>();
+        public IQueryable<AppraisalSetting> GetAllSearch() => this._context.AppraisalSettings.AsQueryable();
 
-        public DAL.PMS.Entities.PerformanceSystem.AppraisalSetting GetById(int appraisalSettingCode) => this._context.AppraisalSettings.Include<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>>)(p => p.AppraisalSettingDetails)).FirstOrDefault<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, bool>>)(x => x.AppraisalSettingCode == appraisalSettingCode));
+        public AppraisalSetting GetById(int appraisalSettingCode) => this._context.AppraisalSettings.Include(p => p.AppraisalSettingDetails).FirstOrDefault(x => x.AppraisalSettingCode == appraisalSettingCode);
 
-        public DAL.PMS.Entities.PerformanceSystem.AppraisalSetting GetDetails(int appraisalSettingCode) => this._context.AppraisalSettings.Include<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>>)(p => p.AppraisalSettingDetails)).ThenInclude<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, AppraisalSettingDetail, SubEvaluation>((Expression<Func<AppraisalSettingDetail, SubEvaluation>>)(x => x.SubEvaluation)).Include<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>>)(p => p.AppraisalSettingDetails)).ThenInclude<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, AppraisalSettingDetail, EvaluationTrack>((Expression<Func<AppraisalSettingDetail, EvaluationTrack>>)(x => x.CompetencyTrack)).FirstOrDefault<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, bool>>)(x => x.AppraisalSettingCode == appraisalSettingCode));
+        public AppraisalSetting GetDetails(int appraisalSettingCode) => this._context.AppraisalSettings.Include(p => p.AppraisalSettingDetails).ThenInclude(x => x.SubEvaluation).Include(p => p.AppraisalSettingDetails).ThenInclude(x => x.CompetencyTrack).FirstOrDefault(x => x.AppraisalSettingCode == appraisalSettingCode);
 
-        public DAL.PMS.Entities.PerformanceSystem.AppraisalSetting GetByIdWithoutRelation(
+        public AppraisalSetting GetByIdWithoutRelation(
           int appraisalSettingCode)
         {
-            return this._context.AppraisalSettings.FirstOrDefault<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, bool>>)(x => x.AppraisalSettingCode == appraisalSettingCode));
+            return this._context.AppraisalSettings.FirstOrDefault(x => x.AppraisalSettingCode == appraisalSettingCode);
         }
 
-        public void Remove(DAL.PMS.Entities.PerformanceSystem.AppraisalSetting entity)
+        public void Remove(AppraisalSetting entity)
         {
-            if (((IEnumerable<AppraisalSettingDetail>)entity.AppraisalSettingDetails).Any<AppraisalSettingDetail>())
-                this._context.AppraisalSettingDetails.RemoveRange((IEnumerable<AppraisalSettingDetail>)entity.AppraisalSettingDetails);
+            if (entity.AppraisalSettingDetails.Any())
+                this._context.AppraisalSettingDetails.RemoveRange(entity.AppraisalSettingDetails);
             this._context.AppraisalSettings.Remove(entity);
         }
 
@@ -97,8 +97,8 @@ namespace DAL.PMS.Repositories.PerformanceSystem
           string employeeFilter,
           Languages LanguageId)
         {
-            System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-            AppraisalSettingRepo.GetEmployeeBaseQuary(stringBuilder);
+            StringBuilder stringBuilder = new StringBuilder();
+            GetEmployeeBaseQuary(stringBuilder);
             stringBuilder.AppendLine(" where e.EmployeeCode in(  ");
             stringBuilder.AppendLine(" SELECT EmployeeCode  FROM Employees  ");
             stringBuilder.AppendLine(" where 1=1  ");
@@ -108,19 +108,19 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             {
                 {
                     "LanguageId",
-                    (object) (int) LanguageId
+                    (int)LanguageId
                 }
             };
-            return DapperDataLayer.Query<EmployeeFilterModel>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), (IDictionary<string, object>)parameters).ToList<EmployeeFilterModel>();
+            return DapperDataLayer.Query<EmployeeFilterModel>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), parameters).ToList();
         }
 
         public List<int> GetListEmployeeFilterCode(string employeeFilter)
         {
-            System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+            StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendLine(" SELECT EmployeeCode  FROM Employees  ");
             stringBuilder.AppendLine(" where 1=1  ");
             stringBuilder.AppendLine(employeeFilter);
-            return DapperDataLayer.Query<int>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), (IDictionary<string, object>)null).ToList<int>();
+            return DapperDataLayer.Query<int>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), null).ToList();
         }
 
         /// <summary>
@@ -130,39 +130,39 @@ namespace DAL.PMS.Repositories.PerformanceSystem
           List<int> listEmployeeInFilter,
           Languages LanguageId)
         {
-            string str = string.Join<int>(",", (IEnumerable<int>)listEmployeeInFilter);
-            System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-            AppraisalSettingRepo.GetEmployeeBaseQuary(stringBuilder);
-            stringBuilder.AppendLine($"WHERE e.EmployeeCode Not in({str})");
+            string employeeCodes = string.Join(",", listEmployeeInFilter);
+            StringBuilder stringBuilder = new StringBuilder();
+            GetEmployeeBaseQuary(stringBuilder);
+            stringBuilder.AppendLine($"WHERE e.EmployeeCode Not in({employeeCodes})");
             Dictionary<string, object> parameters = new Dictionary<string, object>()
             {
                 {
                     "LanguageId",
-                    (object) (int) LanguageId
+                    (int)LanguageId
                 }
             };
-            return DapperDataLayer.Query<EmployeeFilterModel>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), (IDictionary<string, object>)parameters).ToList<EmployeeFilterModel>();
+            return DapperDataLayer.Query<EmployeeFilterModel>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), parameters).ToList();
         }
 
         public List<EmployeeFilterModel> GetAppraisalSettingEmployeeInfo(
           List<int> employeeCodeList,
           Languages LanguageId)
         {
-            string str = string.Join<int>(",", (IEnumerable<int>)employeeCodeList);
-            System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-            AppraisalSettingRepo.GetEmployeeBaseQuary(stringBuilder);
-            stringBuilder.AppendLine($"WHERE e.EmployeeCode in({str})");
+            string employeeCodes = string.Join(",", employeeCodeList);
+            StringBuilder stringBuilder = new StringBuilder();
+            GetEmployeeBaseQuary(stringBuilder);
+            stringBuilder.AppendLine($"WHERE e.EmployeeCode in({employeeCodes})");
             Dictionary<string, object> parameters = new Dictionary<string, object>()
             {
                 {
                     "LanguageId",
-                    (object) (int) LanguageId
+                    (int)LanguageId
                 }
             };
-            return DapperDataLayer.Query<EmployeeFilterModel>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), (IDictionary<string, object>)parameters).ToList<EmployeeFilterModel>();
+            return DapperDataLayer.Query<EmployeeFilterModel>(this._context.Database.GetConnectionString(), stringBuilder.ToString(), parameters).ToList();
         }
 
-        private static void GetEmployeeBaseQuary(System.Text.StringBuilder query)
+        private static void GetEmployeeBaseQuary(StringBuilder query)
         {
             query.AppendLine("SELECT  CASE WHEN @LanguageId = 1 THEN e.Arabic_Name ELSE e.Name END AS EmployeeName,");
             query.AppendLine(" e.EmployeeCode as EmployeeCode, ");
@@ -184,14 +184,14 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             query.AppendLine(" LEFT JOIN SecurityUser dm ON ee.ManagerCode = dm.EmployeeCode");
         }
 
-        public void UpdateAppraisalSettingUserResponsible(DAL.PMS.Entities.PerformanceSystem.AppraisalSetting entity)
+        public void UpdateAppraisalSettingUserResponsible(AppraisalSetting entity)
         {
-            DAL.PMS.Entities.PerformanceSystem.AppraisalSetting appraisalSetting = this._context.AppraisalSettings.Include<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, ICollection<AppraisalSettingDetail>>>)(p => p.AppraisalSettingDetails)).SingleOrDefault<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, bool>>)(c => c.AppraisalSettingCode == entity.AppraisalSettingCode));
-            this._context.Entry<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>(appraisalSetting).Reference<CreateModify>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, CreateModify>>)(p => p.Audit)).Load();
-            this._context.Entry<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>(appraisalSetting).CurrentValues.SetValues((object)entity);
-            this._context.Entry<CreateModify>(appraisalSetting.Audit).CurrentValues.SetValues((object)entity.Audit);
+            AppraisalSetting appraisalSetting = this._context.AppraisalSettings.Include(p => p.AppraisalSettingDetails).SingleOrDefault(c => c.AppraisalSettingCode == entity.AppraisalSettingCode);
+            this._context.Entry(appraisalSetting).Reference(p => p.Audit).Load();
+            this._context.Entry(appraisalSetting).CurrentValues.SetValues(entity);
+            this._context.Entry(appraisalSetting.Audit).CurrentValues.SetValues(entity.Audit);
         }
 
-        public int GetAppraisalSettingEvaluationCode(int appraisalSettingCode) => this._context.AppraisalSettings.Where<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, bool>>)(x => x.AppraisalSettingCode == appraisalSettingCode)).Select<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, int>((Expression<Func<DAL.PMS.Entities.PerformanceSystem.AppraisalSetting, int>>)(x => x.EvaluationCode)).FirstOrDefault<int>();
+        public int GetAppraisalSettingEvaluationCode(int appraisalSettingCode) => this._context.AppraisalSettings.Where(x => x.AppraisalSettingCode == appraisalSettingCode).Select(x => x.EvaluationCode).FirstOrDefault();
     }
 }
