@@ -11,10 +11,11 @@ using System.Linq;
 using System.Text;
 using DAL.PMS.Entities.PerformanceSystem;
 using DAL.PMS.ApplicationContext;
+using SharedKernel.PMS;
 
 namespace DAL.PMS.Repositories.PerformanceSystem
 {
-    public partial class AppEmployeeEvaluationRepo : IAppEmployeeEvaluationRepo
+    public class AppEmployeeEvaluationRepo : IAppEmployeeEvaluationRepo
     {
         private PMSContext _context;
         public AppEmployeeEvaluationRepo(PMSContext context)
@@ -118,14 +119,14 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             int? MangerCode = null;
             switch (userType)
             {
-                case 1:
+                case (int)ApplicationEnums.UsersType.Manager:
                     {
 
                         MangerCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Section.ManagerCode).FirstOrDefault();
                     }
                     break;
 
-                case 2:
+                case (int)ApplicationEnums.UsersType.MGR_OTHER:
                     {
 
                         MangerCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.EmployeesExtend.ManagerCode).FirstOrDefault();
@@ -134,34 +135,34 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
 
 
-                case 16:
+                case (int)ApplicationEnums.UsersType.Department_Manager:
                     {
 
                         MangerCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Section.Department.ManagerCode).FirstOrDefault();
                     }
                     break;
-                case 17:
+                case (int)ApplicationEnums.UsersType.Division_Manager:
                     {
 
                         MangerCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Section.Department.Division.ManagerCode).FirstOrDefault();
                     }
                     break;
 
-                case 18:
+                case (int)ApplicationEnums.UsersType.Location_Manager:
                     {
 
                         MangerCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Location.ManagerCode).FirstOrDefault();
                     }
                     break;
 
-                case 41:
+                case (int)ApplicationEnums.UsersType.Location_SecondManger:
                     {
 
                         MangerCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Section.ManagerCode2).FirstOrDefault();
                     }
                     break;
 
-                case 42:
+                case (int)ApplicationEnums.UsersType.MGR_OTHER2:
                     {
 
                         MangerCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.EmployeesExtend.ManagerCode2).FirstOrDefault();
@@ -169,7 +170,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     break;
 
 
-                case 30:
+                case (int)ApplicationEnums.UsersType.Org4:
                     {
                         var org4Code = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Org4Code).FirstOrDefault();
                         if (!string.IsNullOrEmpty(org4Code))
@@ -180,7 +181,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     }
                     break;
 
-                case 31:
+                case (int)ApplicationEnums.UsersType.Org5:
                     {
                         var org5Code = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Org5Code).FirstOrDefault();
                         if (!string.IsNullOrEmpty(org5Code))
@@ -190,7 +191,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     }
                     break;
 
-                case 32:
+                case (int)ApplicationEnums.UsersType.Org6:
                     {
                         var org6Code = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Org6Code).FirstOrDefault();
                         if (!string.IsNullOrEmpty(org6Code))
@@ -201,7 +202,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     break;
 
 
-                case 33:
+                case (int)ApplicationEnums.UsersType.Org7:
                     {
                         var org7Code = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Org7Code).FirstOrDefault();
                         if (!string.IsNullOrEmpty(org7Code))
@@ -211,7 +212,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     }
                     break;
 
-                case 34:
+                case (int)ApplicationEnums.UsersType.Org8:
                     {
                         var org8Code = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Org8Code).FirstOrDefault();
                         if (!string.IsNullOrEmpty(org8Code))
@@ -221,7 +222,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     }
                     break;
 
-                case 35:
+                case (int)ApplicationEnums.UsersType.Org9:
                     {
                         var org9Code = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.Org9Code).FirstOrDefault();
                         if (!string.IsNullOrEmpty(org9Code))
@@ -231,17 +232,17 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     }
                     break;
 
-                case 36:
+                case (int)ApplicationEnums.UsersType.Employees_GeneralType:
                     {
                         var generalTypeCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.GeneralTypeCode).FirstOrDefault();
 
                         if (generalTypeCode.HasValue)
                         {
-                            MangerCode = _context.GeneralTypes.Where(e => (int)e.GeneralTypeCode == generalTypeCode).Select(e => e.ManagerCode).FirstOrDefault();
+                            MangerCode = _context.GeneralTypes.Where(e => e.GeneralTypeCode == generalTypeCode).Select(e => e.ManagerCode).FirstOrDefault();
                         }
                     }
                     break;
-                case 37:
+                case (int)ApplicationEnums.UsersType.Project:
                     {
                         var listProjectCode = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.ProjectCode).ToList();
 

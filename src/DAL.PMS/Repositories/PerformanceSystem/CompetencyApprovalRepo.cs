@@ -247,7 +247,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
                     break;
                 case (int)SharedKernel.PMS.ApplicationEnums.UsersType.Employees_GeneralType:
                     var generalTypeCode = _context.Employees.Where(w => w.EmployeeCode == employeeId).Select(e => e.GeneralTypeCode).FirstOrDefault();
-                    ManagerCode = _context.GeneralTypes.Where(w => (int)w.GeneralTypeCode == (int?)generalTypeCode).Select(e => e.ManagerCode).FirstOrDefault();
+                    ManagerCode = _context.GeneralTypes.Where(w => w.GeneralTypeCode == generalTypeCode).Select(e => e.ManagerCode).FirstOrDefault();
                     break;
 
                 case (int)SharedKernel.PMS.ApplicationEnums.UsersType.Project:
