@@ -47,16 +47,16 @@ namespace DAL.PMS.Repositories.PerformanceSystem
         {
             string query = "select * from Reports where ReportCode in( select ReportCode from ReportsAppModules where  AppModuleCode=8) ";
 
-            var test1 = DapperDataLayer.Query<ReportModel>(ConnectionManager.BranchConnectionString, query.ToString());
-            return test1.ToList();
+            var reports = DapperDataLayer.Query<ReportModel>(ConnectionManager.BranchConnectionString, query);
+            return reports.ToList();
         }
 
         public ReportModel GetReportById(int reportCode)
         {
             string query = $"select * from Reports where [ReportCode]={reportCode} ";
 
-            var test1 = DapperDataLayer.Query<ReportModel>(ConnectionManager.BranchConnectionString, query.ToString());
-            return test1.FirstOrDefault();
+            var reports = DapperDataLayer.Query<ReportModel>(ConnectionManager.BranchConnectionString, query);
+            return reports.FirstOrDefault();
         }
 
         public List<ReportModel> GetReports(List<int> reportCodeList)
@@ -65,8 +65,8 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
             string query = "select * from Reports where [ReportCode]In(" + reportCodeString + ") ";
 
-            var test1 = DapperDataLayer.Query<ReportModel>(ConnectionManager.BranchConnectionString, query.ToString());
-            return test1.ToList();
+            var reports = DapperDataLayer.Query<ReportModel>(ConnectionManager.BranchConnectionString, query);
+            return reports.ToList();
         }
 
         public List<SecurityUserCustomModel> GetSecurityUserList(Languages LanguageId)
@@ -157,8 +157,8 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
             string query = $"select Subject,Body,SubjectAppendCode,EmailTemplateTypeCode from EmailTemplate  where EmailTemplateTypeCode='{templateTypeCode}'";
 
-            var test1 = DapperDataLayer.Query<EmailTemplateModel>(ConnectionManager.BranchConnectionString, query);
-            return test1.FirstOrDefault();
+            var emailTemplates = DapperDataLayer.Query<EmailTemplateModel>(ConnectionManager.BranchConnectionString, query);
+            return emailTemplates.FirstOrDefault();
         }
 
         public void AddNotification(Notification entity)
@@ -208,8 +208,8 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             query.AppendLine(" WHERE LabelKey IN ('AppEvaluationRating1', 'AppEvaluationRating2', 'AppEvaluationRating3', 'AppEvaluationRating4', 'AppEvaluationRating5') ");
 
 
-            var employeeNameInfo = DapperDataLayer.Query<LookupModel>(this._context.Database.GetConnectionString(), query.ToString(), null);
-            return employeeNameInfo.ToList();
+            var degrees = DapperDataLayer.Query<LookupModel>(this._context.Database.GetConnectionString(), query.ToString(), null);
+            return degrees.ToList();
         }
 
         public List<SecurityUserInfoModel> GetSecurityUserInfo(List<int> securityUserCodeList, Languages LanguageId)
@@ -229,8 +229,8 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             query.AppendLine($" Where  SecurityUser.SecurityUserCode in ({securityUserCodeString}) ");
 
             var parameters = new Dictionary<string, object>() { { @"LanguageId", (int)LanguageId } };
-            var employeeNameInfo = DapperDataLayer.Query<SecurityUserInfoModel>(this._context.Database.GetConnectionString(), query.ToString(), parameters);
-            return employeeNameInfo.ToList();
+            var securityUserInfo = DapperDataLayer.Query<SecurityUserInfoModel>(this._context.Database.GetConnectionString(), query.ToString(), parameters);
+            return securityUserInfo.ToList();
         }
     }
 }
