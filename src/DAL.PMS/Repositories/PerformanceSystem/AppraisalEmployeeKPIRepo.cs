@@ -68,7 +68,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
                 result = DapperDataLayer.Query<AppraisalEmployeeKPIModel>(_context.Database.GetConnectionString(), sbQuery.ToString()).ToList();
             }
-            catch (Exception ex1)
+            catch (Exception)
             {
                 throw;
             }

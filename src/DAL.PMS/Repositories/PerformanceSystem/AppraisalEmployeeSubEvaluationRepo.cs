@@ -70,7 +70,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
                 DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sbQuery.ToString());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

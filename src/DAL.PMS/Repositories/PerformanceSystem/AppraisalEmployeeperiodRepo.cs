@@ -67,7 +67,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
                 DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sbQuery.ToString());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
