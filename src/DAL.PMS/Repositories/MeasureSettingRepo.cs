@@ -145,7 +145,7 @@ namespace DAL.PMS.Repositories
         }
         public IEnumerable<MeasureSetting> GetAll()
         {
-            return (_context.MeasureSettings).ToList();
+            return _context.MeasureSettings.ToList();
         }
         public IEnumerable<MeasureSetting> GetAll(int? measureTypeCode, int? measureCategoryCode)
         {

@@ -56,8 +56,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
         {
             var entity = _context.AppraisalGoalSettings.SingleOrDefault(c => c.AppraisalGoalSettingCode == appraisalGoalSettingCode);
 
-            var entry = _context.Entry(entity);
-            entry.Reference(p => p.Audit).Load();
+            _context.Entry(entity).Reference(p => p.Audit).Load();
             
             entity.Audit.ModifiedBy = modifiedBy;
             entity.Audit.ModificationDate = modificationDate;
