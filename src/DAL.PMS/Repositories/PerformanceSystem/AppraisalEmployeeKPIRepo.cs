@@ -52,26 +52,19 @@ namespace DAL.PMS.Repositories.PerformanceSystem
         public List<AppraisalEmployeeKPIModel> GetSavedAppraisalEmployeeKPIs(int appraisalSettingCode, int subEvaluationCode, int kpiElementCode, int objectiveDetailCode)
         {
             List<AppraisalEmployeeKPIModel> result = new List<AppraisalEmployeeKPIModel>();
-            try
-            {
-                var sbQuery = new StringBuilder();
+            var sbQuery = new StringBuilder();
 
-                sbQuery.AppendLine(@" select  empperiod.AppraisalperiodCode as periodCode,subEvaluation.EmployeeCode,subEvaluation.SubEvaluationCode,");
-                sbQuery.AppendLine(@" Target,Maximum,Minimum,Weight,AppraisalEmployeeKPICode,subEvaluation.AppraisalEmployeeSubEvaluationCode,empperiod.AppraisalEmployeeperiodCode");
-                sbQuery.AppendLine(@" from [PMS].AppraisalEmployeeKPIs KPI");
-                sbQuery.AppendLine(@" Inner Join [PMS].AppraisalEmployeeSubEvaluations  subEvaluation on subEvaluation.AppraisalEmployeeSubEvaluationCode=KPI.AppraisalEmployeeSubEvaluationCode");
-                sbQuery.AppendLine(@" Inner Join [PMS].AppraisalEmployeeperiods  empperiod on subEvaluation.AppraisalEmployeeperiodCode=empperiod.AppraisalEmployeeperiodCode");
-                sbQuery.AppendLine($@" where subEvaluation.SubEvaluationCode={subEvaluationCode}");
-                sbQuery.AppendLine($@" and empperiod.AppraisalSettingCode={appraisalSettingCode}");
-                sbQuery.AppendLine($@" and KPI.AppraisalGoalObjectiveDetailCode={objectiveDetailCode}");
-                sbQuery.AppendLine($@" and KPI.KPIElementCode={kpiElementCode}");
+            sbQuery.AppendLine(@" select  empperiod.AppraisalperiodCode as periodCode,subEvaluation.EmployeeCode,subEvaluation.SubEvaluationCode,");
+            sbQuery.AppendLine(@" Target,Maximum,Minimum,Weight,AppraisalEmployeeKPICode,subEvaluation.AppraisalEmployeeSubEvaluationCode,empperiod.AppraisalEmployeeperiodCode");
+            sbQuery.AppendLine(@" from [PMS].AppraisalEmployeeKPIs KPI");
+            sbQuery.AppendLine(@" Inner Join [PMS].AppraisalEmployeeSubEvaluations  subEvaluation on subEvaluation.AppraisalEmployeeSubEvaluationCode=KPI.AppraisalEmployeeSubEvaluationCode");
+            sbQuery.AppendLine(@" Inner Join [PMS].AppraisalEmployeeperiods  empperiod on subEvaluation.AppraisalEmployeeperiodCode=empperiod.AppraisalEmployeeperiodCode");
+            sbQuery.AppendLine($@" where subEvaluation.SubEvaluationCode={subEvaluationCode}");
+            sbQuery.AppendLine($@" and empperiod.AppraisalSettingCode={appraisalSettingCode}");
+            sbQuery.AppendLine($@" and KPI.AppraisalGoalObjectiveDetailCode={objectiveDetailCode}");
+            sbQuery.AppendLine($@" and KPI.KPIElementCode={kpiElementCode}");
 
-                result = DapperDataLayer.Query<AppraisalEmployeeKPIModel>(_context.Database.GetConnectionString(), sbQuery.ToString()).ToList();
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            result = DapperDataLayer.Query<AppraisalEmployeeKPIModel>(_context.Database.GetConnectionString(), sbQuery.ToString()).ToList();
             return result;
         }
         public bool CheckExistSavedAnyData(int appraisalSettingCode, int kPIElementCode, int appraisalGoalObjectiveDetailCode)

@@ -59,21 +59,14 @@ namespace DAL.PMS.Repositories.PerformanceSystem
         public void UpdateStatus(List<int> appEmpSubEvaluationCodeList, byte status)
         {
             if (appEmpSubEvaluationCodeList.Count == 0) return;
-            try
-            {
-                var strIds = string.Join(",", appEmpSubEvaluationCodeList);
+            var strIds = string.Join(",", appEmpSubEvaluationCodeList);
 
-                var sbQuery = new StringBuilder();
+            var sbQuery = new StringBuilder();
 
-                sbQuery.AppendLine($@"update [PMS].AppraisalEmployeeSubEvaluations set status ={status} ");
-                sbQuery.AppendLine($@"where [AppraisalEmployeeSubEvaluationCode] in ({strIds})");
+            sbQuery.AppendLine($@"update [PMS].AppraisalEmployeeSubEvaluations set status ={status} ");
+            sbQuery.AppendLine($@"where [AppraisalEmployeeSubEvaluationCode] in ({strIds})");
 
-                DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sbQuery.ToString());
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sbQuery.ToString());
         }
     }
 }

@@ -58,19 +58,12 @@ namespace DAL.PMS.Repositories.PerformanceSystem
 
         public void UpdateSentToEmployees(int appraisalSettingCode, int sentBy)
         {
-            try
-            {
-                var sbQuery = new StringBuilder();
+            var sbQuery = new StringBuilder();
 
-                sbQuery.AppendLine($@"update [PMS].AppraisalEmployeeperiods set IsSentToEmployee =1 ,SentDate= GETDATE(),SentBy={sentBy} ");
-                sbQuery.AppendLine($@" where AppraisalSettingCode={appraisalSettingCode}");
+            sbQuery.AppendLine($@"update [PMS].AppraisalEmployeeperiods set IsSentToEmployee =1 ,SentDate= GETDATE(),SentBy={sentBy} ");
+            sbQuery.AppendLine($@" where AppraisalSettingCode={appraisalSettingCode}");
 
-                DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sbQuery.ToString());
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sbQuery.ToString());
         }
     }
 }
