@@ -84,10 +84,10 @@ namespace DAL.PMS
 
                 var user = _context.SecurityUser.SingleOrDefault(p => p.SecurityUserCode == this.LogData.UserCode);
                 var menu = _context.SystemMenu.SingleOrDefault(p => p.SystemMenuCode == this.LogData.MenuCode);
-                this.LogData.UserDescription = user.Name;
-                this.LogData.UserDescriptionAr = user.Arabic_Name;
-                this.LogData.MenuDescription = menu.Name;
-                this.LogData.MenuDescriptionAr = menu.Arabic_Name;
+                this.LogData.UserDescription = user?.Name;
+                this.LogData.UserDescriptionAr = user?.Arabic_Name;
+                this.LogData.MenuDescription = menu?.Name;
+                this.LogData.MenuDescriptionAr = menu?.Arabic_Name;
 
                 LogDataModel logData = new LogDataModel();
                 AuditingDataRepository auditingDataRepository = new AuditingDataRepository(LoggingConnectionString);

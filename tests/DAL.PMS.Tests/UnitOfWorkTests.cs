@@ -68,6 +68,19 @@ namespace DAL.PMS.Tests
         }
 
         [Fact]
+        public void AuditedCommitByAnUnknownUserAndMenuStillLogs()
+        {
+            using (var unitOfWork = db.NewUnitOfWork())
+            {
+                unitOfWork.LogData = LogData.CreateLogData("127.0.0.1", 6, 8, "sara", true);
+                unitOfWork.HowToMeasureRepository.Add(new HowToMeasure { Name = "New" });
+                Assert.Equal(1, unitOfWork.Commit());
+            }
+
+            Assert.Equal(6L, (long)Assert.Single(AuditRows()).UserCode);
+        }
+
+        [Fact]
         public void FailingAuditLogDoesNotFailTheCommit()
         {
             ConnectionManager.BranchLogConnectionString = $"Data Source={Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db")}";
