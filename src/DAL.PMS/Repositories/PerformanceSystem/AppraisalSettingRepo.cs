@@ -133,7 +133,8 @@ namespace DAL.PMS.Repositories.PerformanceSystem
             string employeeCodes = string.Join(",", listEmployeeInFilter);
             StringBuilder stringBuilder = new StringBuilder();
             GetEmployeeBaseQuary(stringBuilder);
-            stringBuilder.AppendLine($"WHERE e.EmployeeCode Not in({employeeCodes})");
+            if (employeeCodes != "")
+                stringBuilder.AppendLine($"WHERE e.EmployeeCode Not in({employeeCodes})");
             Dictionary<string, object> parameters = new Dictionary<string, object>()
             {
                 {
@@ -149,6 +150,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
           Languages LanguageId)
         {
             string employeeCodes = string.Join(",", employeeCodeList);
+            if (employeeCodes == "") return [];
             StringBuilder stringBuilder = new StringBuilder();
             GetEmployeeBaseQuary(stringBuilder);
             stringBuilder.AppendLine($"WHERE e.EmployeeCode in({employeeCodes})");

@@ -62,6 +62,7 @@ namespace DAL.PMS.Repositories.PerformanceSystem
         public List<ReportModel> GetReports(List<int> reportCodeList)
         {
             string reportCodeString = string.Join(",", reportCodeList);
+            if (reportCodeString == "") return [];
 
             string query = "select * from Reports where [ReportCode]In(" + reportCodeString + ") ";
 
